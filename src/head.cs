@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class head : MonoBehaviour
+{
+    public GameObject Ninja;
+
+    void Start ()
+    {
+        
+    }
+	
+    void Update ()
+    {
+		
+    }
+
+    /// <summary>
+    /// Passing false does nothing, and nothing here sets dead back to false.
+    /// </summary>
+    public void Dead(bool i)
+    {
+        if (i== true)
+        {
+            Ninja.GetComponent<playerControl>().dead = true;
+        }
+    }
+}
