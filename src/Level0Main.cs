@@ -27,7 +27,7 @@ public class Level0Main : MonoBehaviour {
 	}
 	public void soundMenu(){}
 	public void rateMe(){
-		Application.OpenURL("market://details?id=quanovo.app.ninjarun/");
+		Application.OpenURL("market://details?id=quanovo.app.ninjarun");
 	}
 	public void AdbuddizAds()
 	{

@@ -29,6 +29,8 @@ public class Player_Reached : MonoBehaviour
             AndroidJavaClass TestUnityActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject myActObj = TestUnityActivity.GetStatic<AndroidJavaObject>("currentActivity");
             myActObj.Call("PlayAds");
+            myActObj.Dispose();
+            TestUnityActivity.Dispose();
 
         }
     }

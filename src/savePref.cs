@@ -28,12 +28,13 @@ public class savePref : MonoBehaviour
             {
                 PlayerPrefs.SetInt(str, coins);
                 PlayerPrefs.Save();
-                PlayerPrefs.SetInt("levels", lvlcount);
+                PlayerPrefs.SetInt("levels", Mathf.Max(PlayerPrefs.GetInt("levels"), lvlcount));
                 PlayerPrefs.Save();
             }
             
-            // The unlock count is written on every finish, whether or not the score is a new best.
-            PlayerPrefs.SetInt("levels", lvlcount);
+            // The unlock count is raised on every finish, whether or not the score is a new best,
+            // and never lowered by replaying an earlier level.
+            PlayerPrefs.SetInt("levels", Mathf.Max(PlayerPrefs.GetInt("levels"), lvlcount));
             PlayerPrefs.Save();
         }
     }

@@ -249,9 +249,12 @@ public class JobTests
         Assert.False(Ninja().enabled);
         Assert.Equal(2, PlayerPrefs.GetInt("lv1points"));
         Assert.Equal(2, PlayerPrefs.GetInt("levels"));
+        Program.Open("level3");
+        Run("touch goal");
         Program.Open("level1");
         Run("touch coin1", "touch goal");
         Assert.Equal(2, PlayerPrefs.GetInt("lv1points"));
+        Assert.Equal(4, PlayerPrefs.GetInt("levels"));
     }
 
     [Fact]

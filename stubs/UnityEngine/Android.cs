@@ -3,11 +3,15 @@ using System;
 
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
         public void Call(string methodName, params object[] args)
         {
             Console.WriteLine("Android: " + methodName);
+        }
+
+        public void Dispose()
+        {
         }
     }
 

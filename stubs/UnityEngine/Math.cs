@@ -53,6 +53,11 @@ namespace UnityEngine
         {
             return f >= 0 ? 1 : -1;
         }
+
+        public static int Max(int a, int b)
+        {
+            return a > b ? a : b;
+        }
     }
 
     public struct LayerMask
