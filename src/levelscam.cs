@@ -26,8 +26,6 @@ public class levelscam : MonoBehaviour
     {
         // Every level button from 2 up starts hidden, and Update reveals them from the stored
         // "levels" value.
-        int levelcount;
-        levelcount = PlayerPrefs.GetInt("levels");
         lvl2.SetActive(false);
         lvl3.SetActive(false);
         lvl4.SetActive(false);
