@@ -216,11 +216,7 @@ public class playerControl : MonoBehaviour {
 
 		if (!dead && !catching) {
 
-			Vector3 mousePosition = Input.mousePosition; 
-
-			Vector3 dif = mousePosition - Hand_position.position;
-
-			Rigidbody2D tempStar =  Instantiate(star, Hand_position.position, Quaternion.Euler(new Vector3(0f,0f,0f))) as Rigidbody2D;
+			Rigidbody2D tempStar =  Instantiate(star, Hand_position.position, Quaternion.identity) as Rigidbody2D;
 
 			tempStar.velocity = new Vector2(starSpeed, 0f);
 		}

@@ -12,8 +12,6 @@ namespace UnityEngine
 
     public static class Input
     {
-        public static Vector3 mousePosition;
-
         // True only in the frame for which the host pressed that key or button.
         public static bool GetKeyDown(KeyCode key)
         {

@@ -40,10 +40,7 @@ namespace UnityEngine
     // Rotation plays no part in the stand-in.
     public struct Quaternion
     {
-        public static Quaternion Euler(Vector3 euler)
-        {
-            return new Quaternion();
-        }
+        public static Quaternion identity = new Quaternion();
     }
 
     public static class Mathf
