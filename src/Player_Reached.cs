@@ -17,7 +17,7 @@ public class Player_Reached : MonoBehaviour
     {
         if (collision.gameObject.tag == "ninja")
         {
-            (collision.gameObject.GetComponent<playerControl>()).reachedButtonShow();
+            collision.gameObject.GetComponent<playerControl>().reachedButtonShow();
             // Disabling playerControl stops its per-frame updates, so the ninja no longer responds
             // after the goal.
             collision.gameObject.GetComponent<playerControl>().enabled = false;

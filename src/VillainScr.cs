@@ -73,9 +73,8 @@ public class VillainScr : MonoBehaviour
                 cam.GetComponent<cameraFollow>().enabled = false;
             }
             
-            playerControl pc = collision.gameObject.GetComponent<playerControl>();
             // Catch on playerControl is reached by name through SendMessage.
-            pc.SendMessage("Catch");
+            collision.gameObject.GetComponent<playerControl>().SendMessage("Catch");
         }
         if (collision.gameObject.tag == "Finish")
         {
