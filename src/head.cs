@@ -17,9 +17,9 @@ public class head : MonoBehaviour
     /// <summary>
     /// Passing false does nothing, and nothing here sets dead back to false.
     /// </summary>
-    public void Dead(bool i)
+    public void Dead(bool dead)
     {
-        if (i== true)
+        if (dead== true)
         {
             Ninja.GetComponent<playerControl>().dead = true;
         }
