@@ -5,10 +5,10 @@ using Xunit;
 // The engine's state is static.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of the game, run through the example's own scenes.
-public class JobTests
+// One test for each part of the game, run through the example's own scenes.
+public class GameTests
 {
-    public JobTests()
+    public GameTests()
     {
         Host.Reset();
     }
