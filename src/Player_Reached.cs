@@ -26,11 +26,11 @@ public class Player_Reached : MonoBehaviour
             anim.SetTrigger("idle");
 
             // This only works on Android, and the running activity must define a PlayAds method.
-            AndroidJavaClass TestUnityActivity = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject myActObj = TestUnityActivity.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject myActObj = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             myActObj.Call("PlayAds");
             myActObj.Dispose();
-            TestUnityActivity.Dispose();
+            unityPlayer.Dispose();
 
         }
     }
